@@ -484,7 +484,7 @@ public class MenuButtons : MonoBehaviour
 			Time.timeScale = 0.0F;
 			if(MusicObj != null)
 			{
-				GetComponent<AudioSource>().Stop();
+				MusicObj.GetComponent<AudioSource>().Stop();
 				
 			}
 			return true;
@@ -495,7 +495,7 @@ public class MenuButtons : MonoBehaviour
 			Time.timeScale = 1.0F;
 			if(MusicObj != null)
 			{
-				GetComponent<AudioSource>().Play();
+				MusicObj.GetComponent<AudioSource>().Play();
 				
 			}
 			return false;
