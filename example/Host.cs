@@ -11,7 +11,7 @@ public class Host
 	public const float FrameTime = 0.05f;
 	public readonly Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
 	readonly Texture click = new Texture { name = "Click" };
-	readonly GameObject loading, pauseMenu, hud, music;
+	readonly GameObject loading, pauseMenu, hud;
 
 	public static void Main()
 	{
@@ -26,7 +26,7 @@ public class Host
 	public Host()
 	{
 		Player.NewRun();
-		music = Add("Music", null);
+		GameObject music = Add("Music", null);
 		music.AddComponent<AudioSource>();
 		Add("Loading Screen", null).AddComponent<LoadingScript>();
 		Add("Loading Ads", null).AddComponent<LoadingAdds>();
