@@ -61,7 +61,10 @@ public class MenuButtons : MonoBehaviour
 			}
 			else
 			{
-				gameObject.GetComponent<GUITexture>().texture = ClickTexture;
+				if(MenuMusicOnOffButton)
+				{
+					gameObject.GetComponent<GUITexture>().texture = ClickTexture;
+				}
 
 				MusicObj.GetComponent<AudioSource>().Stop ();
 			}
@@ -140,7 +143,7 @@ public class MenuButtons : MonoBehaviour
 		}
 		if(SteeringAndButtonButton)
 		{
-			if(Input.GetMouseButton(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
+			if(Input.GetMouseButtonUp(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
 				if(gameObject.GetComponent<GUITexture>().texture == DefaultTexture)
 				{
@@ -155,7 +158,7 @@ public class MenuButtons : MonoBehaviour
 		}
 		if(GameLinkButton)
 		{
-			if(Input.GetMouseButton(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
+			if(Input.GetMouseButtonUp(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
 				if(gameObject.name == "Tank Assassin")
 				{
@@ -219,7 +222,7 @@ public class MenuButtons : MonoBehaviour
 
 		if(RateUsButton)
 		{
-			if(Input.GetMouseButton(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
+			if(Input.GetMouseButtonUp(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
 				ChaneOpacity (gameObject.GetComponent<GUITexture>());
 				

@@ -136,6 +136,14 @@ public class JobTests
 		Play("click MenuMusic");
 		Assert.True(MenuButtons.Music1);
 		Assert.Equal("MenuMusic", Button("MenuMusic").texture.name);
+		// A press held over two frames swaps the steering button once, on release.
+		Input.mousePosition = Button("Steering").pixelInset.center;
+		Player.mouseButton = true;
+		Player.Frame(Host.FrameTime);
+		Player.Frame(Host.FrameTime);
+		Player.mouseButton = false;
+		Player.Frame(Host.FrameTime);
+		Assert.Equal("Steering", Button("Steering").texture.name);
 	}
 
 	[Fact]
@@ -242,5 +250,6 @@ public class JobTests
 		Play("wait 0.1");
 		Assert.False(MusicPlays());
 		Assert.Equal("Click", Button("MenuMusic").texture.name);
+		Assert.Equal("Play", Button("Play").texture.name);
 	}
 }
