@@ -137,7 +137,7 @@ public class MenuButtons : MonoBehaviour
 				{
 					Loading.SetActive(true);
 				}		
-				ChaneOpacity (gameObject.GetComponent<GUITexture>());
+				ChangeOpacity (gameObject.GetComponent<GUITexture>());
 				Application.LoadLevel (PlayerPrefs.GetString("RestartLevelName"));
 			}
 		}
@@ -181,7 +181,7 @@ public class MenuButtons : MonoBehaviour
 				{
 					Loading.SetActive(true);
 				}		
-				ChaneOpacity(gameObject.GetComponent<GUITexture>());
+				ChangeOpacity(gameObject.GetComponent<GUITexture>());
 					paused = togglePause();
 					Time.timeScale = 1;
 				if(MusicObj != null)
@@ -202,7 +202,7 @@ public class MenuButtons : MonoBehaviour
 				{
 					Loading.SetActive(true);
 				}
-				ChaneOpacity (gameObject.GetComponent<GUITexture>());
+				ChangeOpacity (gameObject.GetComponent<GUITexture>());
 				
 				PlayerPrefs.SetInt("Menu",1);
 				Application.LoadLevel ("Loading2");
@@ -213,7 +213,7 @@ public class MenuButtons : MonoBehaviour
 		{
 			if(Input.GetMouseButton(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
-				ChaneOpacity (gameObject.GetComponent<GUITexture>());
+				ChangeOpacity (gameObject.GetComponent<GUITexture>());
 				PlayerPrefs.SetInt("Menu",0);
 				Application.Quit ();
 			}
@@ -224,7 +224,7 @@ public class MenuButtons : MonoBehaviour
 		{
 			if(Input.GetMouseButtonUp(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
-				ChaneOpacity (gameObject.GetComponent<GUITexture>());
+				ChangeOpacity (gameObject.GetComponent<GUITexture>());
 				
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.coasterride.free");
 			}
@@ -291,7 +291,7 @@ public class MenuButtons : MonoBehaviour
 				{
 					Loading.SetActive(true);
 				}		
-				ChaneOpacity(gameObject.GetComponent<GUITexture>());
+				ChangeOpacity(gameObject.GetComponent<GUITexture>());
 				PlayerPrefs.SetInt("Menu",0);
 				Application.LoadLevel("Loading");
 			}
@@ -302,7 +302,7 @@ public class MenuButtons : MonoBehaviour
 		{
 			if(Input.GetMouseButtonUp(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
-				ChaneOpacity(gameObject.GetComponent<GUITexture>());
+				ChangeOpacity(gameObject.GetComponent<GUITexture>());
 				paused = togglePause();
 				Application.LoadLevel("Loading");
 			}
@@ -312,7 +312,7 @@ public class MenuButtons : MonoBehaviour
 		{
 			if(Input.GetMouseButtonUp(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
-				ChaneOpacity (gameObject.GetComponent<GUITexture>());
+				ChangeOpacity (gameObject.GetComponent<GUITexture>());
 				Application.LoadLevel("MenuSetting");
 			}
 		}
@@ -321,7 +321,7 @@ public class MenuButtons : MonoBehaviour
 		{
 			if(Input.GetMouseButtonUp(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
-				ChaneOpacity(gameObject.GetComponent<GUITexture>());
+				ChangeOpacity(gameObject.GetComponent<GUITexture>());
 
 				Application.OpenURL("https://play.google.com/store/search?q=evraria&hl=en");
 				       
@@ -399,7 +399,7 @@ public class MenuButtons : MonoBehaviour
 				{
 					Loading.SetActive(true);
 				}		
-				ChaneOpacity(gameObject.GetComponent<GUITexture>());
+				ChangeOpacity(gameObject.GetComponent<GUITexture>());
 				print("Which_Level: " + PlayerPrefs.GetInt("WhichLevel"));
 				print("Level_Selected: " + PlayerPrefs.GetInt("LevelSelected"));
 				if(PlayerPrefs.GetInt("WhichLevel") == 0 && PlayerPrefs.GetInt("LevelSelected") == 1)
@@ -505,11 +505,11 @@ public class MenuButtons : MonoBehaviour
 		}
 	}
 
-	void ChaneOpacity(GUITexture Obj)
+	void ChangeOpacity(GUITexture Obj)
 	{
-		Color teamNumberColor = GetComponent<GUITexture>().color;
-		teamNumberColor.a = 0.2f;
-		GetComponent<GUITexture>().color = teamNumberColor;
+		Color color = GetComponent<GUITexture>().color;
+		color.a = 0.2f;
+		GetComponent<GUITexture>().color = color;
 	}
 	
 
