@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class GUITextSize : MonoBehaviour 
 {
-	float difference;
+	float scale;
 	// Use this for initialization
 	void Start () 
 	{
-		difference = (Screen.width/6f)/50f;
-		GetComponent<GUIText>().fontSize =(int)( 18 * difference);
+		scale = (Screen.width/6f)/50f;
+		GetComponent<GUIText>().fontSize =(int)( 18 * scale);
 	}
 }
